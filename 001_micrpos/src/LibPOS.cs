@@ -1,0 +1,42 @@
+using System;
+using System.IO.Ports;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+namespace micrpos 
+{ 
+	public sealed class LibPOS : IDisposable { 
+		unsafe CUtil* mUtil; 
+		unsafe void ReleaseUtil() 
+		{ 
+			CUtil* util = mUtil; 
+			if (util != null) 
+			{ 
+				// cyc must run while the helper still exists, so keep it before delete.
+				Module1.cyc(util); 
+				Module1.delete((void*)util); 
+			} 
+			// Clearing the pointer makes a repeated Dispose skip the native release, so the same
+			// helper is never deleted twice.
+			mUtil = null; 
+		} 
+		[return: MarshalAs(UnmanagedType.U1)] public unsafe bool HasLock() 
+		{ 
+			bool hasLock; 
+			hasLock = (bool)((Module1.czj(mUtil) != 0) ? true : false); 
+			return hasLock; 
+		} 
+		[return: MarshalAs(UnmanagedType.U1)] public unsafe bool IsDemo() 
+		{ 
+			bool isDemo; 
+			isDemo = (bool)((Module1.czk(mUtil) != 0) ? true : false); 
+			return isDemo; 
+		} 
+		public unsafe void StopService() { Module1.czb(mUtil); } 
+		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) { if (disposing) ReleaseUtil(); } 
+		public void Dispose() 
+		{ 
+			this.Dispose(true); 
+			GC.SuppressFinalize(this); 
+		} 
+	} 
+} 
