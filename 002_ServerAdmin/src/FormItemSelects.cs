@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using PosServer.Model;
 using ServerAdmin.Properties;
+using Server.Common;
 using System.Drawing.Design;
 
 namespace ServerAdmin

@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using ThoughtWorks.QRCode.Codec;
 using System.Threading;
 using System.ServiceProcess;
-using ThoughtWorks.QRCode.Codec.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using Server.Common;
@@ -150,14 +149,14 @@ namespace ServerAdmin
             //批发单票尾打印公司地址电话，仅部分产品显示
             if (AdminContext.CurrentProductVer == enumProductVersion.isszmv10 ||
                 AdminContext.CurrentProductVer == enumProductVersion.isszmv9||
-                AppContext.CurrentProductVer == enumProductVersion.issbakev10)
+                AdminContext.CurrentProductVer == enumProductVersion.issbakev10)
             { chx_soprintaddrtel.Visible = true; }
             else { chx_soprintaddrtel.Visible = false; }
             //end
 
             if (AdminContext.CurrentProductVer == enumProductVersion.eshop5 ||
-                AppContext.CurrentProductVer == enumProductVersion.estore5 ||
-                AppContext.CurrentProductVer == enumProductVersion.eweight5 ||
+                AdminContext.CurrentProductVer == enumProductVersion.estore5 ||
+                AdminContext.CurrentProductVer == enumProductVersion.eweight5 ||
                 AdminContext.CurrentProductVer == enumProductVersion.eybaby6 ||
                 AdminContext.CurrentProductVer == enumProductVersion.isszmv10 ||
                 AdminContext.CurrentProductVer == enumProductVersion.isszmv9 ||
@@ -168,15 +167,15 @@ namespace ServerAdmin
             else { cbx_salemanuselast.Visible = false; }
 
             if (AdminContext.CurrentProductVer == enumProductVersion.hbposev9 ||
-                AppContext.CurrentProductVer == enumProductVersion.estore5 ||
-                AppContext.CurrentProductVer == enumProductVersion.eweight5 ||
+                AdminContext.CurrentProductVer == enumProductVersion.estore5 ||
+                AdminContext.CurrentProductVer == enumProductVersion.eweight5 ||
                 AdminContext.CurrentProductVer == enumProductVersion.hbposepro ||
                 AdminContext.CurrentProductVer == enumProductVersion.eshop5 ||
                 AdminContext.CurrentProductVer == enumProductVersion.isszmv10 ||
                 AdminContext.CurrentProductVer == enumProductVersion.isszmv9 ||
                 AdminContext.CurrentProductVer == enumProductVersion.estorev10 ||
                 AdminContext.CurrentProductVer == enumProductVersion.eshopfs5 ||
-                AppContext.CurrentProductVer == enumProductVersion.issbakev10)
+                AdminContext.CurrentProductVer == enumProductVersion.issbakev10)
             {
                 lbPrintBranchName.Visible = true;
                 tbxPrintBranchName.Visible = true;
@@ -193,7 +192,7 @@ namespace ServerAdmin
                 AdminContext.CurrentProductVer != enumProductVersion.isszmv10 &&
                 AdminContext.CurrentProductVer != enumProductVersion.estorev10 &&
                 AdminContext.CurrentProductVer != enumProductVersion.isszmbalv8 &&
-                AppContext.CurrentProductVer != enumProductVersion.issbakev10) ||
+                AdminContext.CurrentProductVer != enumProductVersion.issbakev10) ||
                 _wcfServerInfo.DeviceType != "1"
                 )
             {
@@ -217,7 +216,7 @@ namespace ServerAdmin
             }
             if (AdminContext.CurrentProductVer == enumProductVersion.isszmv10 ||
                 AdminContext.CurrentProductVer == enumProductVersion.isszmv9||
-                AppContext.CurrentProductVer==enumProductVersion.issbakev10)
+                AdminContext.CurrentProductVer==enumProductVersion.issbakev10)
             {
                 cbx_scdinput.Visible = true;
             }
