@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.Common;
 using System.Text.RegularExpressions;
@@ -18,10 +19,27 @@ namespace Server.PetaPoco
 
         public Database(string connectionString, string providerName)
         {
-            _factory = DbProviderFactories.GetFactory(providerName);
+            _factory = GetFactory(providerName);
             _connection = _factory.CreateConnection();
             _connection.ConnectionString = connectionString;
             _connection.Open();
+        }
+
+        /// <summary>
+        /// 配置文件 system.data 中为该名称登记的提供程序优先，否则用框架自带的
+        /// </summary>
+        private static DbProviderFactory GetFactory(string providerName)
+        {
+            DataSet config = ConfigurationManager.GetSection("system.data") as DataSet;
+            if (config != null && config.Tables.Contains("DbProviderFactories"))
+            {
+                foreach (DataRow row in config.Tables["DbProviderFactories"].Rows)
+                {
+                    if (string.Equals(row["InvariantName"] as string, providerName, StringComparison.OrdinalIgnoreCase))
+                        return DbProviderFactories.GetFactory(row);
+                }
+            }
+            return DbProviderFactories.GetFactory(providerName);
         }
 
         public void BeginTransaction()
