@@ -6,6 +6,7 @@ namespace micrpos
 { 
 	public sealed class LibPOS : IDisposable { 
 		unsafe CUtil* mUtil; 
+		public unsafe LibPOS() { mUtil = (CUtil*)Module1.@new((uint)sizeof(CUtil)); } 
 		unsafe void ReleaseUtil() 
 		{ 
 			CUtil* util = mUtil; 
