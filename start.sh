@@ -7,7 +7,7 @@ set -e
 cd "$(dirname "$0")"
 port=${1:-18080}
 dotnet build ServerAdmin.slnx -v q -nologo
-rm -rf run && mkdir -p run/posserver "run/MicrPOS_$port/LabelPrint"
+rm -rf run && mkdir -p run/Log run/posserver "run/MicrPOS_$port/LabelPrint"
 cp -r 002_ServerAdmin/bin/Debug/net48/. run/
 cp stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.dll run/
 cp stubs/SqlServer/sample.sql run/POSDB.sql

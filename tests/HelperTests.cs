@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using System.Text;
+using ServerAdmin;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Text, number, file, log and process helpers.
+    /// </summary>
+    public class HelperTests
+    {
+        [Fact]
+        public void TextAndNumberHelpers()
+        {
+            Assert.True(AdminContext.CheckVersion("20191030", "20191029"));
+            Assert.False(AdminContext.CheckVersion("20191029", "20191029"));
+            Assert.False(AdminContext.CheckVersion("", "1"));
+            Assert.Equal("c", Gfunc.SubStr("a,,c", ",", 3));
+            Assert.Equal("", Gfunc.SubStr("a,,c", ",", 2));
+            Assert.Equal("a", Gfunc.SubStr("a,,c", ",", 1));
+            Assert.Equal("", Gfunc.SubStr("a,,c", ",", 4));
+            Assert.Equal(1.5m, Gfunc.DecParse(1.5m.ToString()));
+            Assert.Equal(0, Gfunc.IntParse("x"));
+            Assert.False(Gfunc.BoolParse("1"));
+        }
+
+        [Fact]
+        public void StringTruncateCountsBytes()
+        {
+            Assert.Equal("abc", Gfunc.StringTruncate("abc", 5));
+            Assert.Equal("", Gfunc.StringTruncate(null, 5));
+            string cut = Gfunc.StringTruncate("abcdef", 3);
+            Assert.Equal(3, Encoding.Default.GetByteCount(cut));
+            Assert.StartsWith("abc", cut);
+        }
+
+        [Fact]
+        public void VideoOrPicturePathsAreChecked()
+        {
+            Assert.True(AdminContext.CheckVideoOrPic(@"C:\ads\Spring.MP4"));
+            Assert.True(AdminContext.CheckVideoOrPic("a.jpeg "));
+            Assert.False(AdminContext.CheckVideoOrPic("a.gif"));
+            Assert.False(AdminContext.CheckVideoOrPic(null));
+        }
+
+        [Fact]
+        public void DirectoriesAreCopiedAndEmptied()
+        {
+            string src = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            string dest = Directory.CreateDirectory(src + "_copy").FullName;
+            Directory.CreateDirectory(Path.Combine(src, "sub"));
+            File.WriteAllText(Path.Combine(src, "sub", "a.txt"), "A");
+            File.WriteAllText(Path.Combine(src, "b.txt"), "B");
+            AdminContext.DirectoryCopy(src, dest);
+            Assert.Equal("A", File.ReadAllText(Path.Combine(dest, "sub", "a.txt")));
+            Assert.Equal("B", File.ReadAllText(Path.Combine(dest, "b.txt")));
+            AdminContext.DirectoryDelete(dest);
+            Assert.True(Directory.Exists(dest));
+            Assert.Empty(Directory.GetFileSystemEntries(dest));
+        }
+
+        [Fact]
+        public void LogsAreAppended()
+        {
+            string logDir = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log")).FullName;
+            string marker = Guid.NewGuid().ToString("N");
+            GLog.WriteLog(marker);
+            Assert.Contains(marker, File.ReadAllText(Path.Combine(logDir, "日志.txt"), Encoding.GetEncoding("GB2312")));
+
+            UILogWriter.WriteLog(marker, DateTime.Now, new InvalidOperationException("boom"));
+            string ui = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UILog", "FrmLog_" + DateTime.Now.ToString("yyyyMMdd") + ".txt"));
+            Assert.Contains(marker, ui);
+            Assert.Contains("boom", ui);
+        }
+
+        [Fact]
+        public void ProcessesAreFoundByName()
+        {
+            string name = System.Diagnostics.Process.GetCurrentProcess().ProcessName;
+            Assert.True(SIRunEXE.CheckExistByProcessName(name));
+            Assert.NotEmpty(SIRunEXE.GetProcessesByName(name));
+            Assert.False(SIRunEXE.CheckExistByProcessName("no-such-process-" + Guid.NewGuid().ToString("N")));
+            Assert.Throws<Exception>(() => SIRunEXE.Run("/no/such/program-" + Guid.NewGuid().ToString("N"), ""));
+        }
+    }
+}
