@@ -118,5 +118,24 @@ namespace Tests
                 Assert.Equal(1, grid.Rows.Count);
             }
         }
+    
+        [Fact]
+        public void QrCodeOfTheServiceAddressIsWrittenAndTheAddressSaved()
+        {
+            WcfServerInfo info = DatabaseTests.FreshDb("0", sample: true);
+            info.WcfPort = _port;
+            string service = "MicrPOS_qr" + Guid.NewGuid().ToString("N");
+            // The window makes this folder from BaseDirectory + name, which in the test's
+            // AppDomain lacks the trailing separator that the program's has.
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, service));
+            using (FormSetting form = new FormSetting(service, _port, info, new AppConfig()))
+            {
+                Field<TextBox>(form, "txtUrl").Text = "pos.example";
+                Invoke(form, "btnUrl_Click");
+                Assert.NotNull(Field<PictureBox>(form, "picboxUrl").Image);
+            }
+            Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, service, "配置二维码.jpg")));
+            Assert.Equal("pos.example", MicrPOS.GetServerIP(info));
+        }
     }
 }
