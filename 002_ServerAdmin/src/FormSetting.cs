@@ -690,7 +690,7 @@ namespace ServerAdmin
                 this.chx_soprintaddrtel.Checked = soprintaddrtel == "1" ? true : false;
                 // One image per branch, "QRcode" + branch + ".jpg", shared by every POS of that
                 // branch.
-                string imgPath = AppDomain.CurrentDomain.BaseDirectory + "QRcode\\QRcode" + branch_no + ".jpg";
+                string imgPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QRcode", "QRcode" + branch_no + ".jpg");
                 if (File.Exists(imgPath))
                 {
                     pictureBox1.Image = System.Drawing.Image.FromFile(imgPath);
@@ -1268,7 +1268,7 @@ namespace ServerAdmin
                     MessageBox.Show("当前设备，尚未设置所属门店仓库或POS机,请刷新后核实！", " [" + m_strSvcName + "]");
                     return;
                 }
-                string strDeskPath = AppDomain.CurrentDomain.BaseDirectory + "QRcode\\QRcode" + branch_no + ".jpg";
+                string strDeskPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QRcode", "QRcode" + branch_no + ".jpg");
                 OpenFileDialog file = new OpenFileDialog();
                 file.Title = "请选择30cm*30cm的二维码图片"; file.Multiselect = false; file.FileName = string.Empty; file.Filter = "Jpeg文件|*.jpg";
                 if (file.ShowDialog(this) == DialogResult.OK)
@@ -1303,7 +1303,7 @@ namespace ServerAdmin
                     MessageBox.Show("当前设备，尚未设置所属门店仓库或POS机,请刷新后核实！", " [" + m_strSvcName + "]");
                     return;
                 }
-                string strDeskPath = AppDomain.CurrentDomain.BaseDirectory + "QRcode\\QRcode" + branch_no + ".jpg";
+                string strDeskPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QRcode", "QRcode" + branch_no + ".jpg");
 
                 // The shown image holds the file open, so it is released before File.Delete.
                 if (this.pictureBox1.Image != null)
@@ -1657,7 +1657,7 @@ namespace ServerAdmin
                 // The path is relative to the admin tool's startup folder and depends on the WCF
                 // port: port 8080 gives "MicrPOS_8080\LabelPrint\issLabelPrintPOS.exe".
                 string strExe = "MicrPOS_" + _wcfServerInfo.WcfPort + "\\LabelPrint\\issLabelPrintPOS.exe";
-                String labelPrintPath = Path.Combine(Application.StartupPath, strExe);
+                String labelPrintPath = Path.Combine(Application.StartupPath, strExe.Replace('\\', Path.DirectorySeparatorChar));
                 if (!System.IO.File.Exists(labelPrintPath))
                 {
                     MessageBox.Show("没有找到价签程序：" + strExe);

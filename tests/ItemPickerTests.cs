@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ServerAdmin;
+using Xunit;
+using static Tests.PosServerTests;
+
+namespace Tests
+{
+    /// <summary>
+    /// The item picker on the sample data, shown as the settings window shows it (modal): its
+    /// trees, its threaded queries and its callback.
+    /// </summary>
+    public class ItemPickerTests
+    {
+        /// <summary>
+        /// Runs each step once the query before it is over, and gives the rows shown before the
+        /// first step and after each one.
+        /// </summary>
+        private static List<int> Drive(FormItemSelects picker, params Action[] steps)
+        {
+            List<int> rows = new List<int>();
+            DataGridViewEx items = Field<DataGridViewEx>(picker, "dgvItem");
+            int next = 0;
+            Exception failure = null;
+            Modal.Run(() => picker.ShowDialog(), other: form =>
+            {
+                if (items.IsDataLoading)
+                    return false;
+                rows.Add(items.Rows.Count);
+                try
+                {
+                    if (next < steps.Length && failure == null)
+                    {
+                        steps[next++]();
+                        return false;
+                    }
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+                picker.Close();
+                return true;
+            });
+            if (failure != null)
+                throw failure;
+            return rows;
+        }
+
+        private static string[] Texts(TreeNode node)
+        {
+            return node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+        }
+
+        [Fact]
+        public void TreesFilterTheQueryAndTheChosenRowsAreHandedBack()
+        {
+            WcfServerInfo info = DatabaseTests.FreshDb("1", sample: true);
+            info.AppCode = "hbposev9";
+            List<string> chosen = new List<string>();
+            List<string[]> trees = new List<string[]>();
+            using (FormItemSelects picker = new FormItemSelects(FilterMode.Cls, string.Empty, false, info))
+            {
+                picker.SelectItemsCallback += (sender, e) =>
+                    chosen.AddRange(e.DataGridViewRows.Cast<DataGridViewRow>().Select(r => r.Cells["item_no"].Value.ToString()));
+                TreeViewEx tree = Field<TreeViewEx>(picker, "trvList");
+                TextBox keyword = Field<TextBox>(picker, "txtFilter");
+                List<int> rows = Drive(picker,
+                    () =>
+                    {
+                        TreeNode all = tree.Nodes[0].Nodes[0];
+                        trees.Add(new[] { tree.Nodes[0].Text, all.Text });
+                        trees.Add(Texts(all));
+                        trees.Add(Texts(all.Nodes[0]));
+                        tree.SelectedNode = all.Nodes[0];
+                    },
+                    () =>
+                    {
+                        keyword.Text = "康师傅";
+                        Invoke(picker, "btnQuery_Click");
+                    },
+                    () =>
+                    {
+                        keyword.Text = string.Empty;
+                        Field<RadioButton>(picker, "rdoSupcust").Checked = true;
+                    },
+                    () =>
+                    {
+                        trees.Add(Texts(tree.Nodes[0]));
+                        tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                    },
+                    () => Field<RadioButton>(picker, "rdoBrand").Checked = true,
+                    () =>
+                    {
+                        trees.Add(Texts(tree.Nodes[0]));
+                        tree.SelectedNode = tree.Nodes[0].Nodes[2];
+                    },
+                    () =>
+                    {
+                        Invoke(picker, "tlMain_AllSelect");
+                        Invoke(picker, "btnChoose_Click");
+                    });
+                Assert.Equal(new[] { 12, 8, 3, 12, 5, 12, 2, 2 }, rows);
+            }
+            Assert.Equal(new[] { "商品类别", "[LB]商品类别" }, trees[0]);
+            Assert.Equal(new[] { "[01]食品", "[02]日用品" }, trees[1]);
+            Assert.Equal(new[] { "[0101]饮料", "[0102]零食" }, trees[2]);
+            Assert.Equal(new[] { "华润饮品", "达利食品" }, trees[3]);
+            Assert.Equal(new[] { "可口可乐", "康师傅", "舒肤佳" }, trees[4]);
+            Assert.Equal(new[] { "6903001", "6903002" }, chosen.OrderBy(s => s));
+        }
+
+        [Fact]
+        public void FilterTreeModeKeepsToOneDimension()
+        {
+            WcfServerInfo info = DatabaseTests.FreshDb("1", sample: true);
+            info.AppCode = "hbposev9";
+            using (FormItemSelects picker = new FormItemSelects(FilterMode.Cls, "01", true, info))
+            {
+                // The filter value is also the keyword; the root is named after the first class found.
+                Assert.Equal(new[] { 5 }, Drive(picker));
+                Assert.Equal("食品", Field<TreeViewEx>(picker, "trvList").Nodes[0].Text);
+                Assert.False(Field<RadioButton>(picker, "rdoBrand").Enabled);
+                Assert.False(Field<RadioButton>(picker, "rdoSupcust").Enabled);
+            }
+        }
+    }
+}
