@@ -133,9 +133,18 @@ namespace Tests
                 Field<TextBox>(form, "txtUrl").Text = "pos.example";
                 Invoke(form, "btnUrl_Click");
                 Assert.NotNull(Field<PictureBox>(form, "picboxUrl").Image);
+                Assert.Equal("[]setting[]pos.example[]" + _port + "[]",
+                    new ZXing.BarcodeReader().Decode((System.Drawing.Bitmap)Field<PictureBox>(form, "picboxUrl").Image).Text);
             }
             Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, service, "配置二维码.jpg")));
             Assert.Equal("pos.example", MicrPOS.GetServerIP(info));
+            using (FormSetting form = new FormSetting(service, _port, info, new AppConfig()))
+            {
+                form.Show();
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabQRCode");
+                Assert.Equal("pos.example", Field<TextBox>(form, "txtUrl").Text);
+                Assert.NotNull(Field<PictureBox>(form, "picboxUrl").Image);
+            }
         }
     }
 }
