@@ -65,6 +65,13 @@ namespace Tests
             Assert.Equal("http://127.0.0.1:18002/pos/call/PosPrint/PrintSheet", MicrPOS.GetSystem(info, "PosPrintServiceAddr"));
             using (FormSetting form = Open(info, "eshop5"))
             {
+                // MP-0002 has no branch, so it shows the defaults; MP-0001 shows what was saved.
+                DataGridView devices = Field<DataGridView>(form, "dgvDevice");
+                SelectTab(form, "tpgSet");
+                devices.CurrentCell = devices.Rows[1].Cells["col_deviceId"];
+                Assert.Equal("tabMain", Field<TabControl>(form, "tabControl1").SelectedTab.Name);
+                Assert.Equal("0", Field<ComboBox>(form, "combOddment").SelectedValue);
+                devices.CurrentCell = devices.Rows[0].Cells["col_deviceId"];
                 Assert.Equal("4321", Field<TextBox>(form, "tbxDeviceCheckCode").Text);
                 Assert.Equal("2", Field<ComboBox>(form, "combOddment").SelectedValue);
                 Assert.True(Field<CheckBox>(form, "cbx_salemanuselast").Checked);
