@@ -10,7 +10,8 @@ namespace Tests
 {
     /// <summary>
     /// The item picker on the sample data, shown as the settings window shows it (modal): its
-    /// trees, its threaded queries and its callback.
+    /// trees, its threaded queries and its callback. It opens with no dimension chosen, so no
+    /// query runs before the window has its handle.
     /// </summary>
     public class ItemPickerTests
     {
@@ -61,7 +62,7 @@ namespace Tests
             info.AppCode = "hbposev9";
             List<string> chosen = new List<string>();
             List<string[]> trees = new List<string[]>();
-            using (FormItemSelects picker = new FormItemSelects(FilterMode.Cls, string.Empty, false, info))
+            using (FormItemSelects picker = new FormItemSelects(FilterMode.None, string.Empty, false, info))
             {
                 picker.SelectItemsCallback += (sender, e) =>
                     chosen.AddRange(e.DataGridViewRows.Cast<DataGridViewRow>().Select(r => r.Cells["item_no"].Value.ToString()));
@@ -70,6 +71,7 @@ namespace Tests
                 List<int> rows = Drive(picker,
                     () =>
                     {
+                        Field<RadioButton>(picker, "rdoCls").Checked = true;
                         TreeNode all = tree.Nodes[0].Nodes[0];
                         trees.Add(new[] { tree.Nodes[0].Text, all.Text });
                         trees.Add(Texts(all));
@@ -102,7 +104,7 @@ namespace Tests
                         Invoke(picker, "tlMain_AllSelect");
                         Invoke(picker, "btnChoose_Click");
                     });
-                Assert.Equal(new[] { 12, 8, 3, 12, 5, 12, 2, 2 }, rows);
+                Assert.Equal(new[] { 0, 8, 3, 12, 5, 12, 2, 2 }, rows);
             }
             Assert.Equal(new[] { "商品类别", "[LB]商品类别" }, trees[0]);
             Assert.Equal(new[] { "[01]食品", "[02]日用品" }, trees[1]);
@@ -117,11 +119,18 @@ namespace Tests
         {
             WcfServerInfo info = DatabaseTests.FreshDb("1", sample: true);
             info.AppCode = "hbposev9";
-            using (FormItemSelects picker = new FormItemSelects(FilterMode.Cls, "01", true, info))
+            using (FormItemSelects picker = new FormItemSelects(FilterMode.None, "01", true, info))
             {
-                // The filter value is also the keyword; the root is named after the first class found.
-                Assert.Equal(new[] { 5 }, Drive(picker));
-                Assert.Equal("食品", Field<TreeViewEx>(picker, "trvList").Nodes[0].Text);
+                TreeViewEx tree = Field<TreeViewEx>(picker, "trvList");
+                string root = null;
+                Assert.Equal(new[] { 0, 12 }, Drive(picker, () =>
+                {
+                    Field<RadioButton>(picker, "rdoCls").Checked = true;
+                    root = tree.Nodes[0].Text;
+                    tree.SelectedNode = tree.Nodes[0];
+                }));
+                // The root is named after the first class found.
+                Assert.Equal("食品", root);
                 Assert.False(Field<RadioButton>(picker, "rdoBrand").Enabled);
                 Assert.False(Field<RadioButton>(picker, "rdoSupcust").Enabled);
             }
