@@ -287,6 +287,8 @@ namespace Tests
         public void LabelPrintStartsWithTheDatabaseAndDevice()
         {
             WcfServerInfo info = DatabaseTests.FreshDb("0", sample: true);
+            // The window looks for the program under its own start folder, here the test host's;
+            // the test puts the stand-in there and removes it after.
             string folder = Path.Combine(Application.StartupPath, "MicrPOS_" + _port);
             using (FormSetting form = Open(info, "hbposev9"))
             {
