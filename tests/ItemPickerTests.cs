@@ -32,7 +32,7 @@ namespace Tests
                 rows.Add(items.Rows.Count);
                 try
                 {
-                    if (next < steps.Length && failure == null)
+                    if (next < steps.Length)
                     {
                         steps[next++]();
                         return false;
