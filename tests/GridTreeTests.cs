@@ -63,6 +63,32 @@ namespace Tests
         }
 
         [Fact]
+        public void RowNumbersAreWrittenOnceSoAShownGridGoesIdle()
+        {
+            using (DataGridViewEx grid = Grid(new object[] { "A", 2m, 1.5m, "1" }, new object[] { "B", 3m, 2m, "0" }))
+            using (Form form = new Form())
+            {
+                form.Controls.Add(grid);
+                grid.DataBind();
+                int paints = 0, ticks = 0, idlePaints = -1;
+                grid.CellPainting += delegate { paints++; };
+                // The window's own message loop: a second to draw it, then a second idle.
+                Modal.Run(() => form.ShowDialog(), other: shown =>
+                {
+                    if (++ticks == 20)
+                        paints = 0;
+                    if (ticks < 40)
+                        return false;
+                    idlePaints = paints;
+                    shown.Close();
+                    return true;
+                });
+                Assert.Equal(new[] { "1", "2" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal(0, idlePaints);
+            }
+        }
+
+        [Fact]
         public void PagingButtonsRaiseTheEventAndClampThePage()
         {
             using (DataGridViewEx grid = Grid(new object[] { "A", 2m, 1.5m, "1" }))

@@ -135,5 +135,28 @@ namespace Tests
                 Assert.False(Field<RadioButton>(picker, "rdoSupcust").Enabled);
             }
         }
+
+        [Theory]
+        [InlineData("rdoSupcust", "S002", "达利食品", 5)]
+        [InlineData("rdoBrand", "B03", "舒肤佳", 2)]
+        public void FilterTreeModeShowsTheOneSupplierOrBrand(string radio, string key, string name, int items)
+        {
+            WcfServerInfo info = DatabaseTests.FreshDb("1", sample: true);
+            info.AppCode = "hbposev9";
+            using (FormItemSelects picker = new FormItemSelects(FilterMode.None, key, true, info))
+            {
+                TreeViewEx tree = Field<TreeViewEx>(picker, "trvList");
+                string[] under = null;
+                Assert.Equal(new[] { 0, 12, items }, Drive(picker,
+                    () => Field<RadioButton>(picker, radio).Checked = true,
+                    () =>
+                    {
+                        under = Texts(tree.Nodes[0]);
+                        tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    }));
+                Assert.Equal(new[] { name }, under);
+                Assert.False(Field<RadioButton>(picker, "rdoCls").Enabled);
+            }
+        }
     }
 }

@@ -536,14 +536,17 @@ namespace ServerAdmin
 				{
 					if (e.RowIndex > -1 && e.ColumnIndex == 0)
 					{
+						string rowNo;
 						if (this.AllowPaging)
 						{
-							this.Rows[e.RowIndex].Cells[0].Value = (this.PageSize * (this.PageIndex - 1) + e.RowIndex + 1).ToString();
+							rowNo = (this.PageSize * (this.PageIndex - 1) + e.RowIndex + 1).ToString();
 						}
 						else
 						{
-							this.Rows[e.RowIndex].Cells[0].Value = (e.RowIndex + 1).ToString();
+							rowNo = (e.RowIndex + 1).ToString();
 						}
+						// Only a changed number is written: setting Value repaints the cell.
+						if (rowNo != Convert.ToString(this.Rows[e.RowIndex].Cells[0].Value)) this.Rows[e.RowIndex].Cells[0].Value = rowNo;
 					}
 				}
 				base.OnCellPainting(e);

@@ -663,7 +663,7 @@ namespace ServerAdmin
                     // Placeholders are numbered by args.Count, as in GetClsData, so a skipped
                     // blank key leaves no gap in @0, @1 ...
                     sbSql.Append(" select supcust_no,sup_name FROM t_bd_supcust_info where supcust_flag = 'S'  and supcust_no = @" + args.Count.ToString());
-                    args.Add(key + "%");
+                    args.Add(key);
                 }
             }
 
@@ -705,7 +705,7 @@ namespace ServerAdmin
                     // Brand rows come from t_bd_base_code with type_no 'PP'. Placeholder numbering
                     // follows args.Count as in GetClsData.
                     sbSql.Append(" select code_id,code_name FROM t_bd_base_code where type_no = 'PP' and code_id = @" + args.Count.ToString());  //品牌表中获取key
-                    args.Add(key + "%");
+                    args.Add(key);
                 }
             }
 
@@ -747,7 +747,7 @@ namespace ServerAdmin
                     // The columns are aliased to code_id and code_name so callers can bind this
                     // the same way as GetBrandData.
                     sbSql.Append(" select  item_brand as code_id , item_brandname as code_name FROM t_bd_item_brand where item_brand = @" + args.Count.ToString());  //品牌表中获取key
-                    args.Add(key + "%");
+                    args.Add(key);
                 }
             }
             string sql = sbSql.ToString();
@@ -770,7 +770,7 @@ namespace ServerAdmin
                 {
                     if (i > 0) { sbSql.Append(" union "); }
                     sbSql.Append(" select  item_brandno as code_id , item_brandname as code_name FROM t_bd_item_brand where item_brand = @" + args.Count.ToString());  //品牌表中获取key
-                    args.Add(key + "%");
+                    args.Add(key);
                 }
             }
             string sql = sbSql.ToString();
