@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
 # Starts the admin program on this machine with the stand-ins (README): builds everything, lays
 # out run/ with the program, the SQL Server stand-in and its sample database, Server.exe.xml and
-# the label print stand-in, starts the POS server stand-in on the service's port and opens the
-# settings window for that service (port 18080, DeviceType 0; 18081 is DeviceType 1).
+# the label print stand-in, registers and starts the POS server stand-in as the service of that
+# port and opens the settings window for that service (port 18080, DeviceType 0; 18081 is
+# DeviceType 1).
 set -e
 cd "$(dirname "$0")"
 port=${1:-18080}
@@ -21,7 +22,14 @@ text = open(config, encoding='utf-8').read().replace('</configuration>', fragmen
 open(config, 'w', encoding='utf-8').write(text)
 PY
 export MONO_IOMAP=all
-mono run/posserver/PosServerStandIn.exe "$port" run/posserver/PosServerData.json &
+# The POS server stand-in as the service MicrPOS_<port>, registered and started as installService
+# does (the service control manager's stand-in reads services from Mono's registry): register,
+# add svc=<name> to its ImagePath, run it as that service.
+service="MicrPOS_$port"
+mono run/posserver/PosServerStandIn.exe "name=$service" "displayname=$service" "desc=$service" "port=$port"
+csharp -e "var key = @\"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\services\\$service\";
+  Microsoft.Win32.Registry.SetValue(key, \"ImagePath\", Microsoft.Win32.Registry.GetValue(key, \"ImagePath\", \"\") + \" svc=$service\");"
+mono run/posserver/PosServerStandIn.exe "svc=$service" &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
 cd run

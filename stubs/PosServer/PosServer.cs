@@ -2,15 +2,22 @@
 // calls over HTTP on 127.0.0.1:<port> (the first argument). Its dongle and registered devices
 // are the data file given as the second argument (PosServerData.json beside it by default);
 // RemoveDevice writes the change back. CheckRegInfo is a licence check and always refuses.
+// As the service control manager's stand-in (stubs/ServiceProcess) sees services, it takes the
+// forms installService and the service manager use: "name=<service> ... port=<port>" registers
+// it (the service's key, its name, an ImagePath naming itself and the port) and exits;
+// "svc=<service>" runs it as that service, on the key's port, recording its process id there.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using System.Text;
 using ServerAdmin;
+using Server.Common;
 using ServerAdmin.Model;
 
 namespace PosServerStandIn
@@ -27,13 +34,29 @@ namespace PosServerStandIn
 
     public static class Program
     {
+        private const string ServicesKey = @"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\services\";
+
         static void Main(string[] args)
         {
+            Dictionary<string, string> named = args.Where(a => a.Contains("=")).ToDictionary(a => a.Substring(0, a.IndexOf('=')), a => a.Substring(a.IndexOf('=') + 1));
+            string port = args[0];
+            if (named.ContainsKey("name"))
+            {
+                SIRegHelper.SetRegistryKey(ServicesKey + named["name"], "ServiceName", named["name"]);
+                SIRegHelper.SetRegistryKey(ServicesKey + named["name"], "ImagePath", "\"" + Assembly.GetEntryAssembly().Location + "\"");
+                SIRegHelper.SetRegistryKey(ServicesKey + named["name"], "WcfPort", named["port"]);
+                return;
+            }
+            if (named.ContainsKey("svc"))
+            {
+                port = SIRegHelper.GetRegistryKey(ServicesKey + named["svc"], "WcfPort", string.Empty);
+                SIRegHelper.SetRegistryKey(ServicesKey + named["svc"], "ProcessId", Process.GetCurrentProcess().Id.ToString());
+            }
             string dataFile = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PosServerData.json");
             HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + args[0] + "/");
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
-            Console.WriteLine("POS server stand-in on 127.0.0.1:" + args[0]);
+            Console.WriteLine("POS server stand-in on 127.0.0.1:" + port);
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();
