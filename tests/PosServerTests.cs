@@ -22,15 +22,27 @@ namespace Tests
 
         public PosServerFixture()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port.ToString();
-            probe.Stop();
+            Port = FreePort();
             string data = Path.GetTempFileName();
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PosServerData.json"), data, true);
             _server = Process.Start(new ProcessStartInfo("mono", "PosServerStandIn.exe " + Port + " " + data)
                 { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
-            for (int i = 0; i < 100 && !Gfunc.CheckService(Port); i++)
+            WaitForService(Port);
+        }
+
+        internal static string FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string port = ((IPEndPoint)probe.LocalEndpoint).Port.ToString();
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>Waits until the POS server answers on the port (10 s at most).</summary>
+        internal static void WaitForService(string port)
+        {
+            for (int i = 0; i < 100 && !Gfunc.CheckService(port); i++)
                 System.Threading.Thread.Sleep(100);
         }
 

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using ServerAdmin;
@@ -33,10 +31,7 @@ namespace Tests
             File.Copy(Path.Combine(output, "PosServerStandIn.exe"), Path.Combine(work, "Server", "Server.exe"));
             File.Copy(Path.Combine(output, "ServerAdmin.exe"), Path.Combine(work, "Server", "ServerAdmin.exe"));
             File.Copy(Path.Combine(output, "PosServerData.json"), Path.Combine(work, "Server", "PosServerData.json"));
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string port = ((IPEndPoint)probe.LocalEndpoint).Port.ToString();
-            probe.Stop();
+            string port = PosServerFixture.FreePort();
             string service = AdminContext.WcfServerName + "_" + port;
             WcfServerInfo info = DatabaseTests.FreshDb("0", sample: true);
             info.WcfPort = port;
@@ -50,8 +45,7 @@ namespace Tests
                 Assert.True(AdminContext.ServiceIsExisted(service));
                 Assert.False(AdminContext.ServiceIsRunning(service));
                 Assert.True(AdminContext.ServiceStart(service, info));
-                for (int i = 0; i < 100 && !Gfunc.CheckService(port); i++)
-                    System.Threading.Thread.Sleep(100);
+                PosServerFixture.WaitForService(port);
                 using (FormSetting form = new FormSetting(service, port, info, new AppConfig()))
                 {
                     form.Show();

@@ -42,9 +42,10 @@ namespace PosServerStandIn
             string port = args[0];
             if (named.ContainsKey("name"))
             {
-                SIRegHelper.SetRegistryKey(ServicesKey + named["name"], "ServiceName", named["name"]);
-                SIRegHelper.SetRegistryKey(ServicesKey + named["name"], "ImagePath", "\"" + Assembly.GetEntryAssembly().Location + "\"");
-                SIRegHelper.SetRegistryKey(ServicesKey + named["name"], "WcfPort", named["port"]);
+                string key = ServicesKey + named["name"];
+                SIRegHelper.SetRegistryKey(key, "ServiceName", named["name"]);
+                SIRegHelper.SetRegistryKey(key, "ImagePath", "\"" + Assembly.GetEntryAssembly().Location + "\"");
+                SIRegHelper.SetRegistryKey(key, "WcfPort", named["port"]);
                 return;
             }
             if (named.ContainsKey("svc"))

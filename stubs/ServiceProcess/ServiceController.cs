@@ -41,7 +41,7 @@ namespace System.ServiceProcess
                 if (services == null)
                     return new ServiceController[0];
                 return services.GetSubKeyNames()
-                    .Select(key => Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + ServicesKey + @"\" + key, "ServiceName", null) as string)
+                    .Select(key => new ServiceController(key).Value("ServiceName") as string)
                     .Where(name => name != null)
                     .Select(name => new ServiceController(name)).ToArray();
             }
