@@ -31,8 +31,8 @@ namespace Tests
         {
             byte[] source = Encoding.UTF8.GetBytes(new string('a', 1000));
             byte[] dest = new byte[100];
-            ulong length = (ulong)dest.Length;
-            Assert.Equal(0, Gfunc.compress(ref dest[0], ref length, ref source[0], (ulong)source.Length));
+            UIntPtr length = (UIntPtr)dest.Length;
+            Assert.Equal(0, Gfunc.compress(ref dest[0], ref length, ref source[0], (UIntPtr)source.Length));
             // A zlib stream: a two-byte header, then deflate data.
             using (var deflate = new System.IO.Compression.DeflateStream(new MemoryStream(dest, 2, (int)length - 2), System.IO.Compression.CompressionMode.Decompress))
             using (var text = new StreamReader(deflate))

@@ -114,7 +114,7 @@ namespace ServerAdmin
                     if (parent != null)
                     {
                         XmlNodeList list = parent.SelectNodes("Info");
-                        foreach (XmlNode info in parent)
+                        foreach (XmlNode info in list)
                         {
                             WcfServerInfo wcf = new WcfServerInfo();
                             wcf.AppCode = info.Attributes["AppCode"].Value.Trim();
@@ -344,7 +344,10 @@ namespace ServerAdmin
             {
                 ServerName = ServerName + "," + ServerPort;
             }
-            string connectionStr = string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3};Connect Timeout=20;Application Name={4};Workstation ID={5}", ServerName, dbName, dbUser, dbPass, AppId, Dns.GetHostName());
+            // The password is quoted where it holds characters such as ; or =.
+            StringBuilder password = new StringBuilder();
+            System.Data.Common.DbConnectionStringBuilder.AppendKeyValuePair(password, "Password", dbPass);
+            string connectionStr = string.Format("Data Source={0};Initial Catalog={1};User ID={2};{3};Connect Timeout=20;Application Name={4};Workstation ID={5}", ServerName, dbName, dbUser, password, AppId, Dns.GetHostName());
             return connectionStr;
         }
 
@@ -375,7 +378,7 @@ namespace ServerAdmin
             if (sc.Status != ServiceControllerStatus.Running && sc.Status != ServiceControllerStatus.StartPending)
             {
                 sc.Start();
-                sc.WaitForStatus(ServiceControllerStatus.Running);
+                sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                 if (sc.Status == ServiceControllerStatus.Running)
                 {
                     try
@@ -404,7 +407,7 @@ namespace ServerAdmin
             {
                 worker.ReportProgress(70, "  正在启动服务...\r\n");
                 sc.Start();
-                sc.WaitForStatus(ServiceControllerStatus.Running);
+                sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                 if (sc.Status == ServiceControllerStatus.Running)
                 {
                     sc.Close();
@@ -424,7 +427,7 @@ namespace ServerAdmin
             if (sc.Status == ServiceControllerStatus.Running)
             {
                 sc.Stop();
-                sc.WaitForStatus(ServiceControllerStatus.Stopped);
+                sc.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
             }
             var isStop = sc.Status == ServiceControllerStatus.Stopped;
             sc.Close();
@@ -443,7 +446,7 @@ namespace ServerAdmin
             {
                 worker.ReportProgress(25, "  正在停止当前服务及关联服务...\r\n");
                 sc.Stop();
-                sc.WaitForStatus(ServiceControllerStatus.Stopped);
+                sc.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
                 worker.ReportProgress(30, "  当前服务及关联服务已停止...\r\n");
             }
             worker.ReportProgress(35, "  正在断开当前服务连接...\r\n");
@@ -837,7 +840,7 @@ namespace ServerAdmin
             Type tNetFwPolicy2 = Type.GetTypeFromProgID(FwPolicy2);
             NetFwTypeLib.INetFwPolicy2 fwPolicy2 = (NetFwTypeLib.INetFwPolicy2)Activator.CreateInstance(tNetFwPolicy2);
             IEnumerable<NetFwTypeLib.INetFwRule> ruleCollection = fwPolicy2.Rules.OfType<NetFwTypeLib.INetFwRule>();
-            foreach (var i in ruleCollection.Where(x => x.Name == appName && x.LocalPorts == port))
+            foreach (var i in ruleCollection.Where(x => x.Name == appName && x.LocalPorts == port).ToList())
             {
                 fwPolicy2.Rules.Remove(i.Name);
             }

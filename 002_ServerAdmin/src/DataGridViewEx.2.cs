@@ -44,13 +44,9 @@ namespace ServerAdmin
 						col.Visible = dcp.IsVisiable;
 						col.ReadOnly = dcp.IsReadonly;
 						col.Width = dcp.Width;
-						// ValueMember is looked up by name in DtData, so DtData must also contain
-						// a column named ColumnName.
-						col.ValueMember = dcp.ColumnName;
-						// DtData needs at least two columns, value first and display second. This
-						// replaces DataPropertyName, so the grid binds the source field named like
-						// DtData's first column, not ColumnName.
-						col.DataPropertyName = dcp.DtData.Columns[0].ColumnName;
+						// DtData needs at least two columns, value first and display second; the
+						// grid binds the source field ColumnName.
+						col.ValueMember = dcp.DtData.Columns[0].ColumnName;
 						col.DisplayMember = dcp.DtData.Columns[1].ColumnName;
 						col.DataSource = dcp.DtData;
 						//去掉下拉列表中的列
@@ -288,7 +284,7 @@ namespace ServerAdmin
 						}
 						else
 						{
-							var obj = sourceDV.Table.Compute("Sum(" + dcp.ColumnName + ")", "");
+							var obj = sourceDV.Table.Compute("Sum(" + dcp.ColumnName + ")", sourceDV.RowFilter);
 							if (obj is DBNull)
 							{
 								dcp.SumDec = 0m;
@@ -362,6 +358,8 @@ namespace ServerAdmin
 					SolidBrush backSb = new System.Drawing.SolidBrush(this.FooterColor);
 					Pen linePen = new Pen(linSb);
 
+					for (int c = this.FooterPanel.Controls.Count - 1; c >= 0; c--)
+						this.FooterPanel.Controls[c].Dispose();
 					this.FooterPanel.Controls.Clear();
 					Label label = new Label();
 					label.AutoSize = false;
@@ -437,6 +435,8 @@ namespace ServerAdmin
 				this.PagingPanel.Width = this.Width;
 				this.PagingPanel.Height = this.FooterHeight + 2;
 			}
+			for (int c = this.PagingPanel.Controls.Count - 1; c >= 0; c--)
+				this.PagingPanel.Controls[c].Dispose();
 			this.PagingPanel.Controls.Clear();
 			DrawPaingPanelTopLine();
 			this.PagingPanel.BorderStyle = BorderStyle.None;
@@ -600,17 +600,18 @@ namespace ServerAdmin
 
 		#region 分页按钮事件
 		/// <summary>
-		/// Order is set index, raise PagingEvent, clamp, then DataBind. The event can receive an
-		/// unclamped value, such as PageCount+1 from Next on the last page.
+		/// Go and Enter clamp the typed page before PagingEvent. The other buttons set the index,
+		/// raise PagingEvent, clamp, then DataBind, so the event can receive an unclamped value,
+		/// such as PageCount+1 from Next on the last page.
 		/// </summary>
 		private void btnGo_Click(object sender, System.EventArgs e)
 		{
 			this._PageIndex = SIString.TryInt(this.txtCurrPage.Text);
+			SetPagingControlStatus();
 			if (this.AllowPaging && this.PagingEvent != null)
 			{
 				PagingEvent(new PagingEventArg(_PageIndex, SortName, Direction));
 			}
-			SetPagingControlStatus();
 			this.DataBind();
 		}
 
@@ -619,11 +620,11 @@ namespace ServerAdmin
 			if (e.KeyCode == Keys.Enter)
 			{
 				this._PageIndex = SIString.TryInt(this.txtCurrPage.Text);
+				SetPagingControlStatus();
 				if (this.AllowPaging && this.PagingEvent != null)
 				{
 					PagingEvent(new PagingEventArg(_PageIndex, SortName, Direction));
 				}
-				SetPagingControlStatus();
 				this.DataBind();
 			}
 		}

@@ -225,7 +225,7 @@ namespace ServerAdmin
 			{
 				error = true;
 			}
-			if (error && CurrentCell.ColumnIndex >= 0)
+			if (error && CurrentCell != null && CurrentCell.ColumnIndex >= 0)
 			{
 				MessageBox.Show("[" + Columns[e.ColumnIndex].HeaderText + "]输入的数值的格式或范围不对！\n请按照系统要求的正确数字格式或数值范围输入，或按ESC键取消！");
 			}
@@ -273,11 +273,11 @@ namespace ServerAdmin
 			}
 			if (this._pageSortMode == PageSortMode.ThisPage)
 			{
-				base.Sort(dataGridViewColumn, direction);
+				base.Sort(dataGridViewColumn ?? Columns[SortName], direction);
 			}
 			else if (this._pageSortMode == PageSortMode.AllPage)
 			{
-				base.Sort(dataGridViewColumn, direction);
+				base.Sort(dataGridViewColumn ?? Columns[SortName], direction);
 			}
 		}
 
@@ -488,9 +488,10 @@ namespace ServerAdmin
 				if (this._isDataLoading)
 				{
 					using (SolidBrush brush = new SolidBrush(Color.Blue))
+					using (Font font = new Font("宋体", 13.6f, FontStyle.Regular))
 					{
 						e.Graphics.DrawString("正在加载数据，请稍等.....",
-							new Font("宋体", 13.6f, FontStyle.Regular), brush, new Point((Width - 100) / 2, (Height - 100) / 2));
+							font, brush, new Point((Width - 100) / 2, (Height - 100) / 2));
 					}
 				}
 				else
@@ -644,7 +645,7 @@ namespace ServerAdmin
 										{
 											index = textboxCell.ColumnIndex;
 										}
-										if (index > 0 && this.listColumn[index] != null && this.listColumn[index] is DataColumnParm)
+										if (index >= 0 && index < this.listColumn.Count && this.listColumn[index] != null && this.listColumn[index] is DataColumnParm)
 										{
 											DataColumnParm dcp = (DataColumnParm)this.listColumn[index];
 											if (dcp.IsVisiable && dcp.GlobalFormat == GlobalFormatType.Quantity

@@ -702,10 +702,9 @@ namespace ServerAdmin
                 cbo.ReadOnly = li.IsReadonly;
                 cbo.Width = li.Width;
 
-                cbo.ValueMember = li.ColumnName;
-                // DtData must have at least two columns. Its first column name replaces the
-                // binding set three lines above, and its second is displayed.
-                cbo.DataPropertyName = li.DtData.Columns[0].ColumnName;
+                // DtData must have at least two columns. Its first column is the value, and its
+                // second is displayed.
+                cbo.ValueMember = li.DtData.Columns[0].ColumnName;
                 cbo.DisplayMember = li.DtData.Columns[1].ColumnName;
                 cbo.DataSource = li.DtData;
                 // Cells show as plain text with no drop-down button.
@@ -984,9 +983,9 @@ namespace ServerAdmin
 
         private void FormItemSelects_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyPreview is set, so this runs for Enter pressed in any control, including the
-            // grid, before that control's own KeyDown handler.
-            if (e.KeyCode == Keys.Enter)
+            // KeyPreview is set, so this runs for Enter pressed in any control before that
+            // control's own KeyDown handler. Enter in the grid picks the row instead.
+            if (e.KeyCode == Keys.Enter && !dgvItem.Focused)
             {
                 // btnQuery_Click ignores its arguments, so nulls are passed.
                 btnQuery_Click(null,null);

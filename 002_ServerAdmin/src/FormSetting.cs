@@ -691,6 +691,12 @@ namespace ServerAdmin
                 // One image per branch, "QRcode" + branch + ".jpg", shared by every POS of that
                 // branch.
                 string imgPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QRcode", "QRcode" + branch_no + ".jpg");
+                // The image shown before is released, which also unlocks its file.
+                if (pictureBox1.Image != null)
+                {
+                    pictureBox1.Image.Dispose();
+                    pictureBox1.Image = null;
+                }
                 if (File.Exists(imgPath))
                 {
                     pictureBox1.Image = System.Drawing.Image.FromFile(imgPath);
@@ -1285,8 +1291,10 @@ namespace ServerAdmin
                     this.pictureBox1.Image = System.Drawing.Image.FromFile(strDeskPath);
                 }
             }
-            catch
-            { ;}
+            catch (Exception ex)
+            {
+                MessageBox.Show("操作失败：" + ex.Message);
+            }
         }
 
         private void btnRemoveJpg_Click(object sender, EventArgs e)
@@ -1373,8 +1381,15 @@ namespace ServerAdmin
                 {
                     MessageBox.Show("保存成功!");
                 }
+                else
+                {
+                    MessageBox.Show("保存失败!");
+                }
             }
-            catch { ;}
+            catch (Exception ex)
+            {
+                MessageBox.Show("保存失败:" + ex.Message, AdminContext.AppName);
+            }
         }
 
         private void btnKeySelect_Click(object sender, EventArgs e)
@@ -1667,7 +1682,7 @@ namespace ServerAdmin
                 bool NewFlag = false;
                 // initiallyOwned is true. NewFlag is false when a mutex of this name already
                 // exists, and then this thread does not own it. ReleaseMutex then throws and is
-                // swallowed.
+                // swallowed, and the finally below has no mutex left to release.
                 mutex = new Mutex(true, "issLabelPrintPOS.exe", out NewFlag);
                 if (!NewFlag)
                 {
@@ -1677,6 +1692,7 @@ namespace ServerAdmin
                         mutex.Dispose();
                     }
                     catch { }
+                    mutex = null;
                     MessageBox.Show("价签程序已开启，进程为issLabelPrintPOS.exe！");
                     // When the designer is reported as open, this settings window closes as well.
                     Close();

@@ -45,11 +45,12 @@ namespace ServerAdmin
 
         /// <summary>
         /// Pass the first element of each byte array; destLen goes in as the capacity of dest and
-        /// comes back as the compressed length. A return of 0 means success.
+        /// comes back as the compressed length. A return of 0 means success. The lengths are zlib's
+        /// uLong, passed as UIntPtr so that 32-bit and 64-bit processes both match it.
         /// </summary>
         [DllImport("zlibwapi.dll")]
-        public static extern int compress(ref Byte dest, ref ulong destLen,
-            ref Byte source, ulong sourceLen);
+        public static extern int compress(ref Byte dest, ref UIntPtr destLen,
+            ref Byte source, UIntPtr sourceLen);
         #endregion
 
         #region 字符函数
@@ -68,9 +69,9 @@ namespace ServerAdmin
             byte[] bt = new byte[length];
             byte[] tm = System.Text.Encoding.Default.GetBytes(source);
             Array.Copy(tm, bt, length);
-            // A final byte above 127 may be half of a double-byte character, so it is zeroed
-            // rather than decoded alone.
-            if (bt[length - 1] > 127)
+            // A final byte above 127 that doesn't decode back to itself is half of a double-byte
+            // character, so it is zeroed rather than decoded alone.
+            if (bt[length - 1] > 127 && !Encoding.Default.GetBytes(Encoding.Default.GetString(bt)).SequenceEqual(bt))
                 bt[length - 1] = 0x00;
             return System.Text.Encoding.Default.GetString(bt);
         }
@@ -230,9 +231,8 @@ namespace ServerAdmin
                 stream.Close();
 
                 //发出请求
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                Stream responseStream = response.GetResponseStream();
-
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (Stream responseStream = response.GetResponseStream())
                 using (MemoryStream memStream = new MemoryStream())
                 {
                     //分次读取返回值（因为数据量会如果大的话可能一次读不完，需要分次读取）
@@ -365,7 +365,7 @@ namespace ServerAdmin
             qrCodeEncoder.QRCodeErrorCorrect = ThoughtWorks.QRCode.Codec.QRCodeEncoder.ERROR_CORRECTION.M;
             using (System.Drawing.Image image = qrCodeEncoder.Encode(nr))
             {
-                using (System.IO.FileStream stream = new System.IO.FileStream(filename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+                using (System.IO.FileStream stream = new System.IO.FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                 {
                     image.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
                 }

@@ -54,6 +54,9 @@ namespace ServerAdmin
                 // Without exit the shell would keep reading stdin, and WaitForExit would not
                 // return.
                 p.StandardInput.WriteLine("exit");
+                // The redirected output is read and dropped, so a full pipe can't stop the shell.
+                p.BeginOutputReadLine();
+                p.BeginErrorReadLine();
                 p.WaitForExit();
                 p.Close();
             }

@@ -265,7 +265,7 @@ namespace ServerAdmin
         //获取单个设备及pos机信息    
         public static void GetDevicePosInfo(WcfServerInfo wcfsrvInfo, string devId, out string branchNo, out string posId, out string memo)
         {
-            string sql = @"select branchNo, posId, memo from t_ipad_pos_info where deviceid = @0";
+            string sql = @"select branchNo, posId, memo from t_ipad_pos_info where iPadUid = @0";
             // All three outputs stay empty when no row matches; if several rows match, only the
             // first is used.
             branchNo = string.Empty;
@@ -609,7 +609,7 @@ namespace ServerAdmin
 
                 if (key != string.Empty)
                 {
-                    if (i > 0) { sbSql.Append(" union "); }
+                    if (args.Count > 0) { sbSql.Append(" union "); }
                     // cls_row_id is the key's position in the split list, but the placeholder is
                     // numbered by args.Count, so placeholders stay dense when a blank key is
                     // skipped. For "01,,03" the first select gets cls_row_id 0 with @0 bound to
@@ -659,7 +659,7 @@ namespace ServerAdmin
                 string key = SIString.TryStr(keys[i]);
                 if (key != string.Empty)
                 {
-                    if (i > 0) { sbSql.Append(" union "); }
+                    if (args.Count > 0) { sbSql.Append(" union "); }
                     // Placeholders are numbered by args.Count, as in GetClsData, so a skipped
                     // blank key leaves no gap in @0, @1 ...
                     sbSql.Append(" select supcust_no,sup_name FROM t_bd_supcust_info where supcust_flag = 'S'  and supcust_no = @" + args.Count.ToString());
@@ -701,7 +701,7 @@ namespace ServerAdmin
                 string key = SIString.TryStr(keys[i]);
                 if (key != string.Empty)
                 {
-                    if (i > 0) { sbSql.Append(" union "); }
+                    if (args.Count > 0) { sbSql.Append(" union "); }
                     // Brand rows come from t_bd_base_code with type_no 'PP'. Placeholder numbering
                     // follows args.Count as in GetClsData.
                     sbSql.Append(" select code_id,code_name FROM t_bd_base_code where type_no = 'PP' and code_id = @" + args.Count.ToString());  //品牌表中获取key
@@ -743,7 +743,7 @@ namespace ServerAdmin
                 string key = SIString.TryStr(keys[i]);
                 if (key != string.Empty)
                 {
-                    if (i > 0) { sbSql.Append(" union "); }
+                    if (args.Count > 0) { sbSql.Append(" union "); }
                     // The columns are aliased to code_id and code_name so callers can bind this
                     // the same way as GetBrandData.
                     sbSql.Append(" select  item_brand as code_id , item_brandname as code_name FROM t_bd_item_brand where item_brand = @" + args.Count.ToString());  //品牌表中获取key
@@ -768,7 +768,7 @@ namespace ServerAdmin
                 string key = SIString.TryStr(keys[i]);
                 if (key != string.Empty)
                 {
-                    if (i > 0) { sbSql.Append(" union "); }
+                    if (args.Count > 0) { sbSql.Append(" union "); }
                     sbSql.Append(" select  item_brandno as code_id , item_brandname as code_name FROM t_bd_item_brand where item_brand = @" + args.Count.ToString());  //品牌表中获取key
                     args.Add(key);
                 }

@@ -23,6 +23,11 @@ namespace System.ServiceProcess
         Paused = 7
     }
 
+    public class TimeoutException : SystemException
+    {
+        public TimeoutException(string message) : base(message) { }
+    }
+
     public class ServiceController
     {
         private const string ServicesKey = @"SYSTEM\CurrentControlSet\services";
@@ -79,10 +84,15 @@ namespace System.ServiceProcess
             Process.GetProcessById(Convert.ToInt32(Value("ProcessId"))).Kill();
         }
 
-        public void WaitForStatus(ServiceControllerStatus desiredStatus)
+        public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
         {
+            DateTime end = DateTime.Now + timeout;
             while (Status != desiredStatus)
+            {
+                if (DateTime.Now > end)
+                    throw new TimeoutException("Time out has expired and the operation has not been completed.");
                 Thread.Sleep(100);
+            }
         }
 
         public void Close()

@@ -3,9 +3,7 @@
 create table t_sys_system (sys_var_id text, sys_var_name text, sys_var_value text, branch_no text);
 create table t_ipad_pos_setting (sys_var_id text, sys_var_name text, sys_var_value text, branch_no text);
 create table t_ipad_register_info (iPadUid text primary key, iPadName text, devType text);
--- deviceid is the name one query keys the device by; it is the same value as iPadUid.
-create table t_ipad_pos_info (iPadUid text, branchNo text, posId text, lasttime text, orderFlag text, memo text,
-    deviceid text generated always as (iPadUid) virtual);
+create table t_ipad_pos_info (iPadUid text, branchNo text, posId text, lasttime text, orderFlag text, memo text);
 create table t_sys_pos_status (posId text, branch_no text, hostip text);
 create table t_sys_operator (oper_id text, oper_name text, branch_no text);
 create table t_sys_reg (var_id text, var_value text);
