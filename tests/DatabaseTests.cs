@@ -174,8 +174,8 @@ namespace Tests
             Assert.Equal(3, MicrPOS.GetBrandDataAll(db).Tables[0].Rows.Count);
             Assert.Equal(3, MicrPOS.GetBrandDataAllEshop(db).Tables[0].Rows.Count);
             Assert.Equal("可口可乐", MicrPOS.GetBrandDataAllZm(db).Tables[0].Rows[0]["code_name"]);
-            // These match each key exactly, a blank key adding nothing.
-            Assert.Equal("华润饮品", MicrPOS.GetSupData(db, "S001,,S00").Tables[0].Rows.Cast<DataRow>().Single()["sup_name"]);
+            // These match each key exactly, a blank key adding nothing, also in front.
+            Assert.Equal("华润饮品", MicrPOS.GetSupData(db, ",S001,,S00").Tables[0].Rows.Cast<DataRow>().Single()["sup_name"]);
             Assert.Equal(2, MicrPOS.GetBrandData(db, "B01,B03").Tables[0].Rows.Count);
             Assert.Equal("康师傅", MicrPOS.GetBrandDataEshop(db, "B02").Tables[0].Rows.Cast<DataRow>().Single()["code_name"]);
             Assert.Equal("B01", MicrPOS.GetBrandDataZm(db, "B01").Tables[0].Rows.Cast<DataRow>().Single()["code_id"]);

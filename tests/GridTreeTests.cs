@@ -55,10 +55,31 @@ namespace Tests
                 Assert.Equal(new[] { 3m, 6m }, grid.DtSource.Rows.Cast<DataRow>().Select(r => (decimal)r["amount"]));
                 Assert.Equal(5m, Sum(grid, "qty"));
                 Assert.Equal(9m, Sum(grid, "amount"));
+                // The footer sums the rows that a filtered view shows.
+                grid.DtSource.DefaultView.RowFilter = "item_no = 'B'";
+                grid.FooterDataRefresh(grid.DtSource.DefaultView);
+                Assert.Equal(3m, Sum(grid, "qty"));
 
                 grid.DtSource.Rows.Clear();
                 grid.FooterDataRefresh(grid.DtSource.DefaultView);
                 Assert.Equal(0m, Sum(grid, "qty"));
+            }
+            // A combo column binds its own field; the lookup's first column is the value.
+            using (DataGridViewEx grid = new DataGridViewEx { BindingContext = new BindingContext() })
+            {
+                DataTable brands = new DataTable();
+                brands.Columns.Add("code_id");
+                brands.Columns.Add("code_name");
+                brands.Rows.Add("B01", "可口可乐");
+                grid.Add("item_brand", "品牌", 80, ColumnControl.CombBox, brands);
+                grid.SetDataGridViewColumns();
+                DataTable items = new DataTable();
+                items.Columns.Add("item_brand");
+                items.Rows.Add("B01");
+                grid.DtSource = items;
+                grid.DataBind();
+                Assert.Equal("B01", grid.Rows[0].Cells["item_brand"].Value);
+                Assert.Equal("code_id", ((DataGridViewComboBoxColumn)grid.Columns["item_brand"]).ValueMember);
             }
         }
 
@@ -129,6 +150,9 @@ namespace Tests
                 Assert.Equal("item_no desc", grid.SortName + " " + grid.Direction);
                 header();
                 Assert.Equal("C,B,A", string.Join(",", grid.DtSource.Rows.Cast<DataRow>().Select(r => r["item_no"])));
+                // No column: sorts again by the stored SortName.
+                grid.Sort(null, ListSortDirection.Ascending);
+                Assert.Equal("A", grid.Rows[0].Cells["item_no"].Value);
             }
         }
 

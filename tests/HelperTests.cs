@@ -47,6 +47,8 @@ namespace Tests
             string cut = Gfunc.StringTruncate("abcdef", 3);
             Assert.Equal(3, Encoding.Default.GetByteCount(cut));
             Assert.StartsWith("abc", cut);
+            // A limit that ends just after a whole double-byte character keeps it.
+            Assert.Equal("中", Gfunc.StringTruncate("中文", Encoding.Default.GetByteCount("中")));
         }
 
         [Fact]
@@ -96,6 +98,26 @@ namespace Tests
             Assert.NotEmpty(SIRunEXE.GetProcessesByName(name));
             Assert.False(SIRunEXE.CheckExistByProcessName("no-such-process-" + Guid.NewGuid().ToString("N")));
             Assert.Throws<Exception>(() => SIRunEXE.Run("/no/such/program-" + Guid.NewGuid().ToString("N"), ""));
+        }
+
+        [Fact]
+        public void RunCmdEndsWhenTheShellWritesMoreThanAPipeHolds()
+        {
+            // A cmd.exe of this test's own on PATH: it reads the command, prints 1 MB, reads exit.
+            string bin = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(bin, "cmd.exe"), "#!/bin/sh\nread line\nhead -c 1000000 /dev/zero\nread line\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "cmd.exe")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + Path.PathSeparator + path);
+            try
+            {
+                Assert.True(System.Threading.Tasks.Task.Run(() => SIRunEXE.RunCmd("dir")).Wait(20000));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(bin, true);
+            }
         }
     }
 }

@@ -115,6 +115,38 @@ namespace Tests
         }
 
         [Fact]
+        public void EnterOnAGridRowPicksItAndCloses()
+        {
+            WcfServerInfo info = DatabaseTests.FreshDb("1", sample: true);
+            info.AppCode = "hbposev9";
+            List<string> chosen = new List<string>();
+            using (FormItemSelects picker = new FormItemSelects(FilterMode.None, string.Empty, false, info))
+            {
+                picker.SelectItemsCallback += (sender, e) =>
+                    chosen.AddRange(e.DataGridViewRows.Cast<DataGridViewRow>().Select(r => r.Cells["item_no"].Value.ToString()));
+                DataGridViewEx items = Field<DataGridViewEx>(picker, "dgvItem");
+                Drive(picker,
+                    () =>
+                    {
+                        Field<RadioButton>(picker, "rdoCls").Checked = true;
+                        Field<TreeViewEx>(picker, "trvList").SelectedNode = Field<TreeViewEx>(picker, "trvList").Nodes[0];
+                    },
+                    () =>
+                    {
+                        items.Focus();
+                        items.CurrentCell = items.Rows[4].Cells["item_no"];
+                        // Enter as the keyboard sends it to the focused grid.
+                        Type xplat = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
+                        Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+                        xplat.GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                            .Invoke(null, new object[] { items.Handle, Enum.ToObject(msg, 0x100), (IntPtr)Keys.Enter, IntPtr.Zero });
+                    });
+                Assert.False(picker.Visible);
+            }
+            Assert.Equal(new[] { "6902002" }, chosen);
+        }
+
+        [Fact]
         public void FilterTreeModeKeepsToOneDimension()
         {
             WcfServerInfo info = DatabaseTests.FreshDb("1", sample: true);

@@ -102,9 +102,12 @@ namespace Tests
 
                 Assert.Empty(Modal.Run(() => Invoke(form, "btnSelectJpg_Click"), image));
                 Assert.True(File.Exists(Path.Combine(Output, "QRcode", "QRcode00101.jpg")));
+                Image shown = Field<PictureBox>(form, "pictureBox1").Image;
                 SelectTab(form, "tabMain");
                 SelectTab(form, "tpgSet");
                 Assert.NotNull(Field<PictureBox>(form, "pictureBox1").Image);
+                // Reopening the tab releases the image shown before, and with it its file.
+                Assert.Throws<ArgumentException>(() => shown.Width);
                 Invoke(form, "btnRemoveJpg_Click");
                 Assert.False(File.Exists(Path.Combine(Output, "QRcode", "QRcode00101.jpg")));
                 Assert.Null(Field<PictureBox>(form, "pictureBox1").Image);
