@@ -125,11 +125,12 @@ namespace Tests
                 picker.SelectItemsCallback += (sender, e) =>
                     chosen.AddRange(e.DataGridViewRows.Cast<DataGridViewRow>().Select(r => r.Cells["item_no"].Value.ToString()));
                 DataGridViewEx items = Field<DataGridViewEx>(picker, "dgvItem");
+                TreeViewEx tree = Field<TreeViewEx>(picker, "trvList");
                 Drive(picker,
                     () =>
                     {
                         Field<RadioButton>(picker, "rdoCls").Checked = true;
-                        Field<TreeViewEx>(picker, "trvList").SelectedNode = Field<TreeViewEx>(picker, "trvList").Nodes[0];
+                        tree.SelectedNode = tree.Nodes[0];
                     },
                     () =>
                     {
