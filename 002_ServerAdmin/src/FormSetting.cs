@@ -672,6 +672,12 @@ namespace ServerAdmin
                 string branch_no = string.Empty;
 
                 GetCurrentBranchPosInfo(ref deviceid, ref branch_no, ref pos_id);
+                // The image shown before is released, which also unlocks its file.
+                if (pictureBox1.Image != null)
+                {
+                    pictureBox1.Image.Dispose();
+                    pictureBox1.Image = null;
+                }
                 // Without both a branch and a POS id every field is cleared and nothing is read,
                 // since the keys below need them.
                 if (String.IsNullOrEmpty(branch_no) || String.IsNullOrEmpty(pos_id))
@@ -691,12 +697,6 @@ namespace ServerAdmin
                 // One image per branch, "QRcode" + branch + ".jpg", shared by every POS of that
                 // branch.
                 string imgPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QRcode", "QRcode" + branch_no + ".jpg");
-                // The image shown before is released, which also unlocks its file.
-                if (pictureBox1.Image != null)
-                {
-                    pictureBox1.Image.Dispose();
-                    pictureBox1.Image = null;
-                }
                 if (File.Exists(imgPath))
                 {
                     pictureBox1.Image = System.Drawing.Image.FromFile(imgPath);
