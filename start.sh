@@ -9,7 +9,7 @@ cd "$(dirname "$0")"
 port=${1:-18080}
 dotnet build ServerAdmin.slnx -v q -nologo
 rm -rf run && mkdir -p run/Log run/posserver "run/MicrPOS_$port/LabelPrint"
-cp -r 002_ServerAdmin/bin/Debug/net48/. run/
+cp -r ServerAdmin/bin/Debug/net48/. run/
 cp stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.dll run/
 cp stubs/SqlServer/sample.sql run/POSDB.sql
 cp stubs/Server.exe.xml run/
