@@ -90,7 +90,7 @@ namespace Tests
             MicrPOS.CleanDevicePosInfo(db);
             MicrPOS.GetDevicePosInfo(db, "GONE", out branch, out pos, out memo);
             Assert.Equal("", branch);
-            MicrPOS.DelateDevicePosInfo(db, "D1", "002", "1002");
+            MicrPOS.DeleteDevicePosInfo(db, "D1", "002", "1002");
             Assert.Single(MicrPOS.GetDevicePosInfo(db).Tables[0].Rows);
 
             Run(db, "insert into t_sys_pos_status (posId, branch_no, hostip) values ('2001', '', '')");

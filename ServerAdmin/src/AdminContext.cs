@@ -648,17 +648,17 @@ namespace ServerAdmin
         /// <summary>
         /// 比较版本
         /// </summary>
-        /// <param name="severV">服务端版本</param>
+        /// <param name="serverV">服务端版本</param>
         /// <param name="localV">本地版本</param>
         /// <returns>=true 需要升级;=false 不需要升级;</returns>
-        public static bool CheckVersion(string severV, string localV)
+        public static bool CheckVersion(string serverV, string localV)
         {
-            severV = severV.Replace(" ", string.Empty).Trim();
+            serverV = serverV.Replace(" ", string.Empty).Trim();
             localV = localV.Replace(" ", string.Empty).Trim();
-            if (string.IsNullOrEmpty(severV) || string.IsNullOrEmpty(localV))
+            if (string.IsNullOrEmpty(serverV) || string.IsNullOrEmpty(localV))
             {
                 return false;
-            } if (severV.TryInt(0) > localV.TryInt(0))
+            } if (serverV.TryInt(0) > localV.TryInt(0))
             {
                 return true;
             }
@@ -682,8 +682,8 @@ namespace ServerAdmin
         /// <returns>本地文件版本</returns>
         public static string GetLocalVersion()
         {
-            System.Reflection.Assembly currentAssemply = System.Reflection.Assembly.GetEntryAssembly();
-            return GetLocalVersion(currentAssemply.Location);
+            System.Reflection.Assembly currentAssembly = System.Reflection.Assembly.GetEntryAssembly();
+            return GetLocalVersion(currentAssembly.Location);
         }
 
     }

@@ -325,7 +325,7 @@ namespace ServerAdmin
 		{
 			try
 			{
-				DrawPaingPanelTopLine();
+				DrawPagingPanelTopLine();
 				if (this.FooterVisible)
 				{
 					this.FooterPanel.Visible = true;
@@ -438,7 +438,7 @@ namespace ServerAdmin
 			for (int c = this.PagingPanel.Controls.Count - 1; c >= 0; c--)
 				this.PagingPanel.Controls[c].Dispose();
 			this.PagingPanel.Controls.Clear();
-			DrawPaingPanelTopLine();
+			DrawPagingPanelTopLine();
 			this.PagingPanel.BorderStyle = BorderStyle.None;
 
 			Label labelCount = new Label();
@@ -497,17 +497,17 @@ namespace ServerAdmin
 			this.PagingPanel.Controls.Add(this.btnEnd);
 
 			//当前页标签
-			Label currPageLable = new Label();
-			currPageLable.Top = this.btnEnd.Top + 4;
-			currPageLable.Left = this.btnEnd.Right + 2;
-			currPageLable.Text = "当前页:";
-			currPageLable.AutoSize = true;
-			this.PagingPanel.Controls.Add(currPageLable);
+			Label currPageLabel = new Label();
+			currPageLabel.Top = this.btnEnd.Top + 4;
+			currPageLabel.Left = this.btnEnd.Right + 2;
+			currPageLabel.Text = "当前页:";
+			currPageLabel.AutoSize = true;
+			this.PagingPanel.Controls.Add(currPageLabel);
 			//当前页
 			this.txtCurrPage = new System.Windows.Forms.TextBox();
 			this.txtCurrPage.Multiline = true;
 			this.txtCurrPage.Top = 2;
-			this.txtCurrPage.Left = currPageLable.Right + 2;
+			this.txtCurrPage.Left = currPageLabel.Right + 2;
 			this.txtCurrPage.Width = 30;
 			this.txtCurrPage.Height = 19;
 			this.txtCurrPage.Text = this._PageIndex.ToString();
@@ -575,7 +575,7 @@ namespace ServerAdmin
 		/// Clears the paging bar and draws a 1 px top line in GridColor; like the footer, it is not
 		/// retained.
 		/// </summary>
-		private void DrawPaingPanelTopLine()
+		private void DrawPagingPanelTopLine()
 		{
 			try
 			{

@@ -497,7 +497,7 @@ namespace ServerAdmin
 				else
 				{
 					FooterPanelRefresh(true);
-					DrawPaingPanelTopLine();
+					DrawPagingPanelTopLine();
 				}
 			}
 			catch

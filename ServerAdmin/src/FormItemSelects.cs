@@ -521,7 +521,7 @@ namespace ServerAdmin
 
         }
 
-        private delegate void RefreshEevent(ControlRefresh model);
+        private delegate void RefreshEvent(ControlRefresh model);
         /// <summary>
         /// 刷新状态
         /// </summary>
@@ -534,7 +534,7 @@ namespace ServerAdmin
                 // Called from the query thread, this re-posts itself to the UI thread. BeginInvoke
                 // does not wait, so GetData's lock is released before the rows are applied.
                 // Results are still applied in posting order.
-                RefreshEevent re = new RefreshEevent(RefreshStatus);
+                RefreshEvent re = new RefreshEvent(RefreshStatus);
                 BeginInvoke(re, model);
                 return;
             }

@@ -581,7 +581,7 @@ namespace ServerAdmin
                 {
                     // The database row is deleted only after the service reports success, and the
                     // list is then reloaded.
-                    MicrPOS.DelateDevicePosInfo(_wcfServerInfo, deviceid, branch_no, pos_id);
+                    MicrPOS.DeleteDevicePosInfo(_wcfServerInfo, deviceid, branch_no, pos_id);
                     btnRefresh_Click(null, null);
                 }
                 else
@@ -1027,14 +1027,14 @@ namespace ServerAdmin
                         }
                     }
                     string strpath = string.Empty;
-                    int iIndzex = 1;
+                    int iIndex = 1;
                     for (int i = 0; i < lstAllPath.Count; i++)
                     {
                         strpath = lstAllPath[i];
                         if (strpath != null && !string.IsNullOrEmpty(strpath.Trim()))
                         {
-                            this.dgvPlay.Rows.Add(new object[] { iIndzex, strpath.Trim() });
-                            iIndzex++;
+                            this.dgvPlay.Rows.Add(new object[] { iIndex, strpath.Trim() });
+                            iIndex++;
                         }
 
                     }
@@ -1395,10 +1395,10 @@ namespace ServerAdmin
         private void btnKeySelect_Click(object sender, EventArgs e)
         {
             FormItemSelects frmItem = new FormItemSelects(FilterMode.Cls, String.Empty, false, _wcfServerInfo);
-            frmItem.SelectItemsCallback += new FormItemSelects.SelectItemsCallbackHandler(frmItemSelect_SelectItemsCallback2);
+            frmItem.SelectItemsCallback += new FormItemSelects.SelectItemsCallbackHandler(frmItemSelect_SelectItemsCallback);
             frmItem.ShowDialog();
         }
-        private void frmItemSelect_SelectItemsCallback2(object sender, SelectItemEventArgs e)
+        private void frmItemSelect_SelectItemsCallback(object sender, SelectItemEventArgs e)
         {
             if (e.DataGridViewRows.Count <= 0)
                 return;

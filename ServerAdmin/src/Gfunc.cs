@@ -176,7 +176,7 @@ namespace ServerAdmin
                 stream.Flush();
                 string result = Encoding.UTF8.GetString(stream.ToArray(), 0, (int)stream.Length);
 
-                MatchEvaluator evaluator = new MatchEvaluator(GetDatetimeString2);
+                MatchEvaluator evaluator = new MatchEvaluator(GetDatetimeString);
                 string pattern = @"\\/Date\(\d+\)\\/";
                 Regex regex = new Regex(pattern);
                 // Only the text inside the quotes is replaced, so the value stays a JSON string.
@@ -188,7 +188,7 @@ namespace ServerAdmin
         /// The milliseconds are added to 1970-01-01 with no zone conversion. Example: 86400000
         /// gives "1970-01-02 00:00:00". A number too large to parse gives an empty string.
         /// </summary>
-        private static string GetDatetimeString2(Match m)
+        private static string GetDatetimeString(Match m)
         {
             string result = "";
             try
@@ -285,12 +285,12 @@ namespace ServerAdmin
                     }
                 }
                 //检验返回数据是否正确
-                DataContractJsonSerializer cr1 = new DataContractJsonSerializer(typeof(Response<DefaultResponse>));
+                DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(Response<DefaultResponse>));
 
-                MemoryStream ms1 = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(qr));
-                object obj1 = cr1.ReadObject(ms1);
-                Response<DefaultResponse> res1 = (Response<DefaultResponse>)obj1;
-                if (res1.Message.Contains("欢迎访问"))
+                MemoryStream ms = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(qr));
+                object obj = ser.ReadObject(ms);
+                Response<DefaultResponse> item = (Response<DefaultResponse>)obj;
+                if (item.Message.Contains("欢迎访问"))
                 {
                     return true;
                 }
@@ -323,12 +323,12 @@ namespace ServerAdmin
                     return url;
                 }
                 //检验返回数据是否正确
-                DataContractJsonSerializer cr1 = new DataContractJsonSerializer(typeof(Response<DefaultResponse>));
+                DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(Response<DefaultResponse>));
 
-                MemoryStream ms1 = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(qr));
-                object obj1 = cr1.ReadObject(ms1);
-                Response<DefaultResponse> res1 = (Response<DefaultResponse>)obj1;
-                if (res1.Message.Contains("欢迎访问"))
+                MemoryStream ms = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(qr));
+                object obj = ser.ReadObject(ms);
+                Response<DefaultResponse> item = (Response<DefaultResponse>)obj;
+                if (item.Message.Contains("欢迎访问"))
                 {
                     url = @"http://127.0.0.1:" + WcfPort + @"/pos/call/" + QueryType;
                 }

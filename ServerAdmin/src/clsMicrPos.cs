@@ -341,7 +341,7 @@ namespace ServerAdmin
         }
 
         //删除pos设备信息    
-        public static void DelateDevicePosInfo(WcfServerInfo wcfsrvInfo, string deviceid, string branch_no, string pos_id)
+        public static void DeleteDevicePosInfo(WcfServerInfo wcfsrvInfo, string deviceid, string branch_no, string pos_id)
         {
             using (Database db = AdminContext.GetConnect(wcfsrvInfo))
             {
@@ -356,7 +356,7 @@ namespace ServerAdmin
         }
 
         //获取pos机的设定参数
-        public static string GetSetParmByPosId(WcfServerInfo wcfsrvInfo, string branch_no, string parmId, string defalut)
+        public static string GetSetParmByPosId(WcfServerInfo wcfsrvInfo, string branch_no, string parmId, string defaultValue)
         {
             string sql = null;
 
@@ -391,7 +391,7 @@ namespace ServerAdmin
                 // string is returned as it is.
                 if (object.Equals(result, null))
                 {
-                    return defalut;
+                    return defaultValue;
                 }
                 else
                 {
