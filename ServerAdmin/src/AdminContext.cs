@@ -268,7 +268,7 @@ namespace ServerAdmin
             try
             {
                 key += "12345678";
-                string IV = key + "12345678"; ;
+                string IV = key + "12345678";
                 key = key.Substring(0, 8);
                 IV = IV.Substring(0, 8);
 
@@ -305,7 +305,7 @@ namespace ServerAdmin
             try
             {
                 key += "12345678";
-                string IV = key + "12345678"; ;
+                string IV = key + "12345678";
                 key = key.Substring(0, 8);
                 IV = IV.Substring(0, 8);
                 SymmetricAlgorithm mobjDESCrypto = new DESCryptoServiceProvider();

@@ -111,7 +111,6 @@ namespace ServerAdmin
 				}
 				if (this.DtSource.Rows.Count >= 0)
 				{
-					int i = 0;
 					object obj;
 					foreach (DataColumnParm dcp in this.listColumn)
 					{
@@ -144,7 +143,6 @@ namespace ServerAdmin
 								Columns[dcp.ColumnName].Tag = dcp;
 							}
 						}
-						i++;
 					}
 				}
 				this.DataSource = this.DtSource;
@@ -275,8 +273,7 @@ namespace ServerAdmin
 			{
 				for (int i = 0; i < this.listColumn.Count; i++)
 				{
-					DataColumnParm dcp = null;
-					dcp = (DataColumnParm)this.listColumn[i];
+					DataColumnParm dcp = (DataColumnParm)this.listColumn[i];
 					if (dcp.IsSum)
 					{
 						if (this.AllowPaging)
@@ -301,8 +298,7 @@ namespace ServerAdmin
 			{
 				for (int i = 0; i < this.listColumn.Count; i++)
 				{
-					DataColumnParm dcp = null;
-					dcp = (DataColumnParm)this.listColumn[i];
+					DataColumnParm dcp = (DataColumnParm)this.listColumn[i];
 					if (dcp.IsSum)
 					{
 						if (this.AllowPaging)

@@ -420,9 +420,9 @@ namespace ServerAdmin
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
 
-                string clsNo = string.Empty; ;
-                string brandNo = string.Empty; ;
-                string supcustNo = string.Empty; ;
+                string clsNo = string.Empty;
+                string brandNo = string.Empty;
+                string supcustNo = string.Empty;
                 string rem = string.Empty;
 
 
@@ -582,7 +582,7 @@ namespace ServerAdmin
             // Only runs when the constructor put a real keyword in the box (category mode). This
             // query is synchronous. If the threaded one started by the root selection holds
             // GetData's lock, the UI thread waits for it here.
-            if (txtFilter.Text.ToString().Trim() != "" && txtFilter.Text.ToString().Trim() != "可输入商品编码、自编码、商品名称、类别、品牌、单位、价格等作为关键字进行搜索")
+            if (txtFilter.Text.Trim() != "" && txtFilter.Text.Trim() != "可输入商品编码、自编码、商品名称、类别、品牌、单位、价格等作为关键字进行搜索")
             {
                 //获取数据
                 QueryData(false, false);

@@ -107,43 +107,43 @@ namespace ServerAdmin
             //end
 
             #region 获取门店仓库和POS信息
-            if (_wcfServerInfo.AppCode.ToString().ToLower() == "estore10")
+            if (_wcfServerInfo.AppCode.ToLower() == "estore10")
             { AdminContext.CurrentProductVer = enumProductVersion.estorev10; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "isszmv10")
+            else if (_wcfServerInfo.AppCode.ToLower() == "isszmv10")
             { AdminContext.CurrentProductVer = enumProductVersion.isszmv10; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "isszmv9")
+            else if (_wcfServerInfo.AppCode.ToLower() == "isszmv9")
             { AdminContext.CurrentProductVer = enumProductVersion.isszmv9; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "hbposv10")
+            else if (_wcfServerInfo.AppCode.ToLower() == "hbposv10")
             { AdminContext.CurrentProductVer = enumProductVersion.hbposv10; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "okdhv15")
+            else if (_wcfServerInfo.AppCode.ToLower() == "okdhv15")
             { AdminContext.CurrentProductVer = enumProductVersion.okdhv15;tabControl1.TabPages.Remove(tabLabelPrint); }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "hbposev9")
+            else if (_wcfServerInfo.AppCode.ToLower() == "hbposev9")
             { AdminContext.CurrentProductVer = enumProductVersion.hbposev9; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "hbposepro")
+            else if (_wcfServerInfo.AppCode.ToLower() == "hbposepro")
             { AdminContext.CurrentProductVer = enumProductVersion.hbposepro; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "eshop5")
+            else if (_wcfServerInfo.AppCode.ToLower() == "eshop5")
             { AdminContext.CurrentProductVer = enumProductVersion.eshop5; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "eshopfs5")
+            else if (_wcfServerInfo.AppCode.ToLower() == "eshopfs5")
             { AdminContext.CurrentProductVer = enumProductVersion.eshopfs5; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "eweight5")
+            else if (_wcfServerInfo.AppCode.ToLower() == "eweight5")
             { AdminContext.CurrentProductVer = enumProductVersion.eweight5; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "issbakev10")
+            else if (_wcfServerInfo.AppCode.ToLower() == "issbakev10")
             { AdminContext.CurrentProductVer = enumProductVersion.issbakev10; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "hbfsv10")
+            else if (_wcfServerInfo.AppCode.ToLower() == "hbfsv10")
             { AdminContext.CurrentProductVer = enumProductVersion.hbfsv10; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "eybaby6")
+            else if (_wcfServerInfo.AppCode.ToLower() == "eybaby6")
             { AdminContext.CurrentProductVer = enumProductVersion.eybaby6; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "isszmbalv8")
+            else if (_wcfServerInfo.AppCode.ToLower() == "isszmbalv8")
             { AdminContext.CurrentProductVer = enumProductVersion.isszmbalv8; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "issyytv3")
+            else if (_wcfServerInfo.AppCode.ToLower() == "issyytv3")
             { AdminContext.CurrentProductVer = enumProductVersion.issyytv3; tabControl1.TabPages.Remove(tabLabelPrint); }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "eStore10")
+            else if (_wcfServerInfo.AppCode.ToLower() == "eStore10")
             { AdminContext.CurrentProductVer = enumProductVersion.estorev10; }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "okbh10")
+            else if (_wcfServerInfo.AppCode.ToLower() == "okbh10")
             { AdminContext.CurrentProductVer = enumProductVersion.okbh10; tabControl1.TabPages.Remove(tabLabelPrint); }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "issyytprov3")
+            else if (_wcfServerInfo.AppCode.ToLower() == "issyytprov3")
             { AdminContext.CurrentProductVer = enumProductVersion.issyytprov3; tabControl1.TabPages.Remove(tabLabelPrint); }
-            else if (_wcfServerInfo.AppCode.ToString().ToLower() == "issabmyv7")
+            else if (_wcfServerInfo.AppCode.ToLower() == "issabmyv7")
             { AdminContext.CurrentProductVer = enumProductVersion.issabmyv7; tabControl1.TabPages.Remove(tabLabelPrint); }
             //end
             //批发单票尾打印公司地址电话，仅部分产品显示
@@ -351,7 +351,6 @@ namespace ServerAdmin
         }
         private void dgvDevice_Click(object sender, EventArgs e)
         {
-            int rfp = this.dgvDevice.Rows.Count;
         }
         private void FormSetting_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -472,7 +471,7 @@ namespace ServerAdmin
                                     // A row is shown only when its trimmed device id is both in
                                     // the service's registered list and in the database table. A
                                     // device known to only one side never appears.
-                                    iIndex = listTerminalInit.FindIndex(a => a.deviceId.ToString().Trim() == deviceId);
+                                    iIndex = listTerminalInit.FindIndex(a => a.deviceId.Trim() == deviceId);
                                     if (iIndex >= 0)
                                     {
                                         DataRow drNew = dtShow.NewRow();
@@ -643,7 +642,7 @@ namespace ServerAdmin
                 if (cbx_onstock.Visible)
                 {
                     string onstock = MicrPOS.GetSystem(_wcfServerInfo, "wpos_qryonstock");
-                    cbx_onstock.Checked = onstock == "1" ? true : false;
+                    cbx_onstock.Checked = onstock == "1";
                 }
                 if(eshopIp.Visible)
                 {
@@ -693,7 +692,7 @@ namespace ServerAdmin
                 }
                 this.tbxPrintBranchName.Text = MicrPOS.GetSetParmByPosId(_wcfServerInfo, branch_no, "PadPrtBranchName", "");
                 string soprintaddrtel = MicrPOS.GetSetParmByPosId(_wcfServerInfo, branch_no, "wpos_soprintaddrtel", "0");
-                this.chx_soprintaddrtel.Checked = soprintaddrtel == "1" ? true : false;
+                this.chx_soprintaddrtel.Checked = soprintaddrtel == "1";
                 // One image per branch, "QRcode" + branch + ".jpg", shared by every POS of that
                 // branch.
                 string imgPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QRcode", "QRcode" + branch_no + ".jpg");
@@ -1418,7 +1417,6 @@ namespace ServerAdmin
                 if (dgvItem.DtSource.Select(String.Format(" item_no = '{0}'", itemNo.Replace("'", "''"))).Length <= 0)
                 {
                     DataRow drNew = dgvItem.DtSource.NewRow();
-                    drNew = dgvItem.DtSource.NewRow();
                     drNew["item_no"] = SIString.TryStr(e.DataGridViewRows[i].Cells["item_no"].Value);
                     drNew["item_name"] = SIString.TryStr(e.DataGridViewRows[i].Cells["item_name"].Value);
                     drNew["memo"] = String.Empty;

@@ -251,9 +251,8 @@ namespace ServerAdmin
                 }
 
             }
-            catch (Exception err)
+            catch
             {
-                string str = err.Message;
             }
 
             return new byte[0];

@@ -210,8 +210,6 @@ namespace ServerAdmin
             // Needs at least one row. The root tag takes the second column of the first row.
             _root.Tag = dt.Rows[0].ItemArray[1];
             _root.Nodes.Clear();
-            NodeContent RootNode = new NodeContent();
-            RootNode.CurNode = _root;
             // An empty parent code marks the top-level rows.
             SetNodeMultiLevel(string.Empty, _root);
             this.Nodes.Add(_root);

@@ -521,7 +521,7 @@ namespace ServerAdmin
                 db.EnableAutoSelect = false;
 
                 //var_id由原来的MicrPOS变为SXPDAPOS/SXANDPOS
-                RegNo = title + RegNo.ToString().Trim();
+                RegNo = title + RegNo.Trim();
 
                 string sql = @"select count(1) from t_sys_reg where var_id = @0";
                 int iret = db.ExecuteScalar<int>(sql, RegNo);

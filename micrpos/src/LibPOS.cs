@@ -14,7 +14,7 @@ namespace micrpos
 			{ 
 				// cyc must run while the helper still exists, so keep it before delete.
 				Module1.cyc(util); 
-				Module1.delete((void*)util); 
+				Module1.delete(util); 
 			} 
 			// Clearing the pointer makes a repeated Dispose skip the native release, so the same
 			// helper is never deleted twice.
@@ -22,15 +22,11 @@ namespace micrpos
 		} 
 		[return: MarshalAs(UnmanagedType.U1)] public unsafe bool HasLock() 
 		{ 
-			bool hasLock; 
-			hasLock = (bool)((Module1.czj(mUtil) != 0) ? true : false); 
-			return hasLock; 
+			return Module1.czj(mUtil) != 0; 
 		} 
 		[return: MarshalAs(UnmanagedType.U1)] public unsafe bool IsDemo() 
 		{ 
-			bool isDemo; 
-			isDemo = (bool)((Module1.czk(mUtil) != 0) ? true : false); 
-			return isDemo; 
+			return Module1.czk(mUtil) != 0; 
 		} 
 		public unsafe void StopService() { Module1.czb(mUtil); } 
 		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) { if (disposing) ReleaseUtil(); } 
