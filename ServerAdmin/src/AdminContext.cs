@@ -546,7 +546,7 @@ namespace ServerAdmin
             {
                 throw new Exception("服务启动参数编辑失败");
             }
-            FirewallManager.AddExceptionByCom("思迅零售系统" + wcfInfo.WcfPort.Trim(), wcfInfo.WcfPort.Trim());
+            FirewallManager.AddExceptionByCom(AppName + wcfInfo.WcfPort.Trim(), wcfInfo.WcfPort.Trim());
             ServiceStart(serviceName, wcfInfo);
         }
 

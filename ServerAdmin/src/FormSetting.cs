@@ -444,7 +444,7 @@ namespace ServerAdmin
                     var obj = ser.ReadObject(ms);
                     var item = (Response<DefaultResponse>)obj;
                     string lstTerminals = string.Empty;
-                    if (item.Code == 0)
+                    if (item.Code == Codes.SUCCESS)
                     {
                         // Data.Temp carries the terminal list as JSON text, so it is decoded a
                         // second time below. The literal "[]" means no terminal is registered.
@@ -1669,7 +1669,7 @@ namespace ServerAdmin
             {
                 // The path is relative to the admin tool's startup folder and depends on the WCF
                 // port: port 8080 gives "MicrPOS_8080\LabelPrint\issLabelPrintPOS.exe".
-                string strExe = "MicrPOS_" + _wcfServerInfo.WcfPort + "\\LabelPrint\\issLabelPrintPOS.exe";
+                string strExe = AdminContext.WcfServerName + "_" + _wcfServerInfo.WcfPort + "\\LabelPrint\\issLabelPrintPOS.exe";
                 String labelPrintPath = Path.Combine(Application.StartupPath, strExe.Replace('\\', Path.DirectorySeparatorChar));
                 if (!System.IO.File.Exists(labelPrintPath))
                 {
