@@ -671,7 +671,6 @@ namespace ServerAdmin
         /// <returns>本地文件版本</returns>
         public static string GetLocalVersion(string filePath)
         {
-            FileInfo exeFile = new FileInfo(filePath);
             FileVersionInfo info = FileVersionInfo.GetVersionInfo(filePath);
             return info.Comments;
         }

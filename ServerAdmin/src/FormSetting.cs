@@ -1104,15 +1104,12 @@ namespace ServerAdmin
                     var ms = new MemoryStream(Encoding.UTF8.GetBytes(strJson));
                     var obj = ser.ReadObject(ms);
                     var item = (Response<DefaultResponse>)obj;
-                    string strDataJson = string.Empty;
-                    strDataJson = item.Data.Temp.ToString();
+                    string strDataJson = item.Data.Temp.ToString();
                     // Data.Temp is "dongle number<TAB>serial". With no tab, datas[1] throws and
                     // the catch shows the message.
                     string[] datas = strDataJson.Split('\t');
-                    string strLockNo1 = string.Empty;
-                    string strLockNo2 = string.Empty;
-                    strLockNo1 = datas[0];
-                    strLockNo2 = datas[1];
+                    string strLockNo1 = datas[0];
+                    string strLockNo2 = datas[1];
                     this.txtRegNo.Text = strLockNo1;
                     // Only the last 8 characters of a longer serial are shown: "ABCD12345678"
                     // shows "12345678". A serial of 8 or fewer characters leaves the box as it
